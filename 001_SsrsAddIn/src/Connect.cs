@@ -64,9 +64,6 @@ namespace SsrsAddIn
             InitAddIn(application, connectMode, addInInst);
         }
 
-        /// <summary>
-        /// handled is never set here, so Exec always reports the command as not handled.
-        /// </summary>
         private void Execute(string commandName, ref bool handled)
         {
             // Enum.Parse throws for a name with no AppCommandName member.
@@ -75,6 +72,7 @@ namespace SsrsAddIn
             {
                 case AppCommandName.DeployReport:
                     Engine.DeployReports();
+                    handled = true;
                     break;
                 default:
                     break;
