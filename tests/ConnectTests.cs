@@ -27,7 +27,8 @@ namespace SsrsAddIn.Tests
             Host = new Host(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SsrsAddIn.AddIn"), Project);
             // A command of the same name left over from an earlier session.
             Host.Dte.Commands.Items.Add(new VisualStudio.Command(Host.Dte.Commands, ConnectTests.CommandName, "Publish Report"));
-            Host.Connect();
+            // A failure shows a message box, which Drive closes; the add-in then throws.
+            Fixtures.Drive(Host.Connect);
         }
     }
 

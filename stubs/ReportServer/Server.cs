@@ -97,7 +97,9 @@ namespace ReportServer
 
             string folder = Path.Combine(_catalog, parent.Trim('/'));
             string fault = null;
-            if (!Directory.Exists(folder))
+            if (!parent.StartsWith("/"))
+                fault = "The path of the item '" + parent + "' is not valid. The full path must be less than 260 characters long, must start with slash; other restrictions apply.";
+            else if (!Directory.Exists(folder))
                 fault = "The item '" + parent + "' cannot be found.";
             else
             {

@@ -101,8 +101,8 @@ namespace VisualStudio
         public List<CommandBar> Items = new List<CommandBar>
         {
             new CommandBar("MenuBar", new Popup("Build", new CommandBar("Build", new Control("Build Solution")))),
-            new CommandBar("Item"),
-            new CommandBar("Easy MDI Document Window"),
+            new CommandBar("Item", new Control("Open")),
+            new CommandBar("Easy MDI Document Window", new Control("Close")),
         };
 
         public CommandBar this[object name]
