@@ -148,12 +148,12 @@ namespace SsrsAddIn
             {
                 // The first access to AppCommands runs its static constructor, which registers the
                 // command with the host.
-                AppCommand refreshCommand = AppCommands.Commands[AppCommandName.DeployReport];
+                AppCommand deployCommand = AppCommands.Commands[AppCommandName.DeployReport];
                 // Position 1 puts the item at the top of the Build menu.
-                refreshCommand.CreateToolStripItem(ToolStripItemType.MenuBarItem, "Build", showText: true, position: 1);
+                deployCommand.CreateToolStripItem(ToolStripItemType.MenuBarItem, "Build", showText: true, position: 1);
                 // "Item" is the context menu shown for files in Solution Explorer.
-                refreshCommand.CreateToolStripItem(ToolStripItemType.ContextMenuItem, "Item", showText: true, position: 1);
-                refreshCommand.CreateToolStripItem(ToolStripItemType.ContextMenuItem, "Easy MDI Document Window", showText: true, position: 1);
+                deployCommand.CreateToolStripItem(ToolStripItemType.ContextMenuItem, "Item", showText: true, position: 1);
+                deployCommand.CreateToolStripItem(ToolStripItemType.ContextMenuItem, "Easy MDI Document Window", showText: true, position: 1);
  
             }
             catch (Exception ex)
@@ -221,18 +221,18 @@ namespace SsrsAddIn
                 Microsoft.VisualStudio.CommandBars.CommandBar menuBarCommandBar = ((Microsoft.VisualStudio.CommandBars.CommandBars)_applicationObject.CommandBars)["MenuBar"];
                 // The Build menu is looked up by its localized caption, so the caption must match
                 // the host's UI language.
-                CommandBarControl toolsControl = menuBarCommandBar.Controls[btnCaption];
-                CommandBarPopup toolsPopup = (CommandBarPopup)toolsControl;
+                CommandBarControl buildControl = menuBarCommandBar.Controls[btnCaption];
+                CommandBarPopup buildPopup = (CommandBarPopup)buildControl;
                 try
                 {
                     //Add a command to the Commands collection:
                     Command command = commands.AddNamedCommand2(_addInInstance, "SsrsAddIn_Connect_DeployReports", "Publish Reports", "Publish Selected Report", true, 59, ref contextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled, (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
 
                     //Add a control for the command to the Build menu:
-                    if ((command != null) && (toolsPopup != null))
+                    if ((command != null) && (buildPopup != null))
                     {
                         // Index 9 places the button ninth within the Build menu.
-                        command.AddControl(toolsPopup.CommandBar, 9 /*Is the index that the button will appear in the Build menu*/);
+                        command.AddControl(buildPopup.CommandBar, 9 /*Is the index that the button will appear in the Build menu*/);
                     }
                 }
                 catch (ArgumentException e)
