@@ -12,12 +12,10 @@ static class ExceptionHandler
     public static void Handle(Exception ex)
     {
         string messageBoxText = "Error occured in ";
-        int level = 1;
 
         // Frame 1 is the caller of Handle, so the message names the method whose catch block
         // reported the exception.
-        StackFrame sf = new StackFrame(level);
-        System.Reflection.MethodBase mb = sf.GetMethod();
+        System.Reflection.MethodBase mb = new StackFrame(1).GetMethod();
         messageBoxText += "\n";
         messageBoxText = messageBoxText + mb.DeclaringType.FullName + "." + mb.Name;
         messageBoxText += "\n\n";

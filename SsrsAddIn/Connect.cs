@@ -221,8 +221,7 @@ namespace SsrsAddIn
                 Microsoft.VisualStudio.CommandBars.CommandBar menuBarCommandBar = ((Microsoft.VisualStudio.CommandBars.CommandBars)_applicationObject.CommandBars)["MenuBar"];
                 // The Build menu is looked up by its localized caption, so the caption must match
                 // the host's UI language.
-                CommandBarControl buildControl = menuBarCommandBar.Controls[btnCaption];
-                CommandBarPopup buildPopup = (CommandBarPopup)buildControl;
+                CommandBarPopup buildPopup = (CommandBarPopup)menuBarCommandBar.Controls[btnCaption];
                 try
                 {
                     //Add a command to the Commands collection:

@@ -10,7 +10,6 @@ namespace SsrsAddIn
         internal static void DeployReports()
         {
             List<SolutionExplorerItem> items = SolutionExplorer.GetSelectedItems(); 
-            int num_items = items.Count;
             // Each selected item that belongs to a project is published on its own; items with no
             // project are skipped.
             foreach (SolutionExplorerItem item in items)
