@@ -32,8 +32,8 @@ namespace SsrsAddIn.UI
     public partial class ReportPublisherForm : Form
     {
         /// <summary>
-        /// A single form instance is reused for every DeployReport call, so _configs, _result and
-        /// the text fields carry over from one dialog to the next.
+        /// A single form instance is reused for every DeployReport call; Deploy resets _result and
+        /// the target fields for each dialog.
         /// </summary>
         static ReportPublisherForm _default = new ReportPublisherForm();
 
@@ -183,12 +183,15 @@ namespace SsrsAddIn.UI
                 uxTargetComboBox.Items.Add(config);
 
             // Setting the index raises SelectedIndexChanged, which fills the URL, folder and link
-            // before the dialog opens. With no targets, those fields keep their earlier values.
+            // before the dialog opens. With no targets, they stay empty.
+            TargetFolder = WebServiceUrl = uxLinkLabel.Text = string.Empty;
+            uxLinkLabel.Links.Clear();
             if (configs.Count > 0)
                 uxTargetComboBox.SelectedIndex = 0;
 
             // ShowDialog blocks until the user closes the form, so _result reflects any publish
             // done meanwhile.
+            _result = false;
             ShowDialog();
 
             return _result;

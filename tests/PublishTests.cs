@@ -53,6 +53,17 @@ namespace SsrsAddIn.Tests
             Assert.True(result);
             Assert.Equal(File.ReadAllBytes(_report), File.ReadAllBytes(Path.Combine(_catalog, "Reports", "Sales")));
             Assert.Equal(File.ReadAllText(_report), new WebClient().DownloadString(url));
+
+            // The next dialog, for a project with no targets, keeps no server of the last one.
+            string[] target = null;
+            Fixtures.Drive(() => result = ReportPublisherForm.DeployReport(_report, new Dictionary<string, ReportProjectConfig>()),
+                dialog => { target = new[] { dialog.Controls["uxTargetUrlTextBox"].Text, dialog.Controls["uxTargetFolderTextBox"].Text }; Fixtures.Click(dialog, "uxPublishButton"); },
+                box => { message = Fixtures.MessageText(box); box.Close(); },
+                dialog => Fixtures.Click(dialog, "uxCloseButton"));
+
+            Assert.Equal(new[] { "", "" }, target);
+            Assert.NotEqual("Report successfully deployed", message);
+            Assert.False(result);
         }
 
         [Fact]
